@@ -127,15 +127,15 @@ public class enemy : MonoBehaviour {
 
 
 					} else if (x < game.xw + 2) {
-						// Y is locked to controlador.y, so the enemy follows the player's height
-						// rather than its own physics.
-						transform.position = new Vector3 (transform.position.x + 2, controlador.y, transform.position.z);
+						// Y is locked to controlador.PositionY, so the enemy follows the player's
+						// height rather than its own physics.
+						transform.position = new Vector3 (transform.position.x + 2, controlador.PositionY, transform.position.z);
 
 
 					} else {
 						anim.CrossFade ("run");
 
-						transform.position = new Vector3 (transform.position.x - 0.1f, controlador.y, transform.position.z);
+						transform.position = new Vector3 (transform.position.x - 0.1f, controlador.PositionY, transform.position.z);
 
 						corriendo = true;
 

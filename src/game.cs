@@ -13,7 +13,7 @@ public class game : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		xw = controlador.x;
+		xw = controlador.PositionX;
 		
 		// Overwrites the xe value that monster.cs and enemy.cs also write. The last script to run
 		// in the frame wins.

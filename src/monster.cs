@@ -80,7 +80,7 @@ public class monster : MonoBehaviour {
         
         // Nothing runs before the player passes x = 160, so the boss neither moves nor takes its
         // turn until then.
-        if (controlador.x > 160)
+        if (controlador.PositionX > 160)
         {
             // The shared health bar counters are reset once, on the first frame after activation,
             // so damage from earlier enemies does not carry over to the boss bar.
