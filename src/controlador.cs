@@ -90,6 +90,7 @@ public class controlador : MonoBehaviour {
         instanciador.instancia = 0;
         poder = 250;
         barravida.vida3 = 256;
+        barravida.enemigo = false;
         tiempopoder = 0;
         golpeado = false;
         perdio = false;
