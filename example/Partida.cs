@@ -13,7 +13,7 @@ using UnityEngine.SceneManagement;
 /// and tells what the scene holds. A command in, the state out.
 /// </summary>
 public class Partida {
-    public const float Frame = 1 / 60f;
+    const float Frame = 1 / 60f;
     public int escena;
     Dictionary<string, GameObject> prefabs;
 
@@ -121,7 +121,8 @@ public class Partida {
         }
         prefabs = new Dictionary<string, GameObject>();
         GameObject explosion = Prefab("explosion");
-        GameObject bala = Prefab("bala", typeof(Rigidbody)), extrella = Prefab("extrella", typeof(Rigidbody));
+        Prefab("bala", typeof(Rigidbody));
+        GameObject extrella = Prefab("extrella", typeof(Rigidbody));
         GameObject fuego = Prefab("FireBeamMobile", typeof(explotafuego)), foton = Prefab("PhotonShotMobile");
         prefabs["explo"] = explosion;
         prefabs["bzoca"] = prefabs["bzocai"] = fuego;
