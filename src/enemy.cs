@@ -213,10 +213,15 @@ public class enemy : MonoBehaviour {
 
 		} else {
 			anim.CrossFade ("Death");
-			// barravida.enemigo is cleared after Destroy. That still runs, because the object is
-			// only removed at the end of the frame.
-			Destroy (gameObject);
-			barravida.enemigo = false;
+			// The body stays one second so that the death animation plays. The bar is hidden on
+			// the first frame only, so that it stays for an enemy spawned in that second.
+			if (tiempoperder == 0) {
+				barravida.enemigo = false;
+			}
+			tiempoperder = tiempoperder + 1 * Time.deltaTime;
+			if (tiempoperder > 1) {
+				Destroy (gameObject);
+			}
 
 		}
 	}

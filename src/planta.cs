@@ -7,6 +7,7 @@ public class planta : MonoBehaviour {
 	public Animation anim;
 	private float tiempo1;
 	private float tiempo2;
+	private float tiempo3;
 	public float valor1;
 	public float valor2;
 	public float valor3;
@@ -16,7 +17,7 @@ public class planta : MonoBehaviour {
 	}
 
 	void Update () {
-		// Two separate timers drive three bite animations. valor1, valor2 and valor3 are their
+		// Three separate timers drive three bite animations. valor1, valor2 and valor3 are their
 		// periods in seconds.
 		tiempo1 = tiempo1 + 1 * Time.deltaTime;
 		if (tiempo1 > valor1) {
@@ -28,12 +29,10 @@ public class planta : MonoBehaviour {
 			anim.CrossFade ("BiteLeft");
 			tiempo2 = 0;
 		}
-		// This runs after the BiteLeft check on the same timer, so BiteRight only plays when
-		// valor3 is smaller than valor2. Otherwise the timer is already reset to 0 before this
-		// check is reached.
-		if (tiempo2 > valor3) {
+		tiempo3 = tiempo3 + 1 * Time.deltaTime;
+		if (tiempo3 > valor3) {
 			anim.CrossFade ("BiteRight");
-			tiempo2 = 0;
+			tiempo3 = 0;
 		}
 	}
 	void OnCollisionEnter(Collision collision)

@@ -169,8 +169,9 @@ public class JobTests {
         Assert.Equal(10, Cuenta("Sangrepokita(Clone)"));
         Assert.NotNull(O("enemigo1(Clone)"));
         Juega("hit tag_rweapon enemigo1(Clone)", "wait 0.1");
-        Assert.Null(O("enemigo1(Clone)"));
         Assert.Null(Partida.Ancho("imagenfrente2"));
+        Juega("wait 1");
+        Assert.Null(O("enemigo1(Clone)"));
     }
 
     [Fact]
@@ -225,16 +226,16 @@ public class JobTests {
     [Fact]
     public void Job12_Plants() {
         List<string> planta1 = new List<string>(), planta2 = new List<string>();
-        for (int i = 0; i < 150; i++) {
+        for (int i = 0; i < 200; i++) {
             Juega("wait 0.017");
             planta1.Add(Clip("planta1"));
             planta2.Add(Clip("planta2"));
         }
         Assert.InRange(planta1.IndexOf("BiteUp"), 59, 61);
         Assert.Contains("BiteLeft", planta1);
-        Assert.DoesNotContain("BiteRight", planta1);
+        Assert.Contains("BiteRight", planta1);
         Assert.Contains("BiteRight", planta2);
-        Assert.DoesNotContain("BiteLeft", planta2);
+        Assert.Contains("BiteLeft", planta2);
         Juega("hit tag_rweapon planta1", "hit PhotonShotMobile(Clone) planta2", "hit Plane planta3");
         Assert.Null(O("planta1"));
         Assert.Null(O("planta2"));
