@@ -155,19 +155,19 @@ public class enemy : MonoBehaviour {
 						anim.CrossFade ("Roar");
 						ataque = true;
 
-						pspoder = Instantiate (spoder, new Vector3 (transform.position.x - 1, transform.position.y + 2, -9.14f), spoder.transform.rotation) as GameObject;
+						pspoder = Instantiate (spoder, new Vector3 (transform.position.x - 1, transform.position.y + 2, -9.14f), spoder.transform.rotation);
 						pspoder.GetComponent<Rigidbody> ().AddForce (new Vector3 (-500, 0, 0));
 					}
 					if (accion > 0.2f && accion < 0.4f) {
 						anim.CrossFade ("Attack1");
-						pspatada = Instantiate (spatada, new Vector3 (transform.position.x + 2, transform.position.y, 0), sespada.transform.rotation) as GameObject;
+						pspatada = Instantiate (spatada, new Vector3 (transform.position.x + 2, transform.position.y, 0), sespada.transform.rotation);
 						ataque = true;
 						bpspatada = true;
 					}
 					if (accion > 0.4f && accion < 0.6f) {
 						anim.CrossFade ("Attack2");
 
-						pspatada = Instantiate (spatada, new Vector3 (transform.position.x + 2, transform.position.y, 0), sespada.transform.rotation) as GameObject;
+						pspatada = Instantiate (spatada, new Vector3 (transform.position.x + 2, transform.position.y, 0), sespada.transform.rotation);
 						ataque = true;
 						bpspatada = true;
 					}
@@ -273,7 +273,7 @@ public class enemy : MonoBehaviour {
 			golpeado = true;
 			vida = vida - 40;
 			barravida.vida2 = barravida.vida2 + 40;
-			pSangreMucha = Instantiate (Sangrepokita, new Vector3(transform.position.x, transform.position.y+2, -9.14f),Sangrepokita.transform.rotation) as GameObject;
+			pSangreMucha = Instantiate (Sangrepokita, new Vector3(transform.position.x, transform.position.y+2, -9.14f),Sangrepokita.transform.rotation);
 
 		}
 

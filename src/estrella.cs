@@ -21,7 +21,7 @@ public class estrella : MonoBehaviour {
 		if ((collision.gameObject).name == "run") {
 			
 			
-			explota = Instantiate (explosion, new Vector3 (transform.position.x, transform.position.y, 0), transform.rotation) as GameObject;
+			explota = Instantiate (explosion, new Vector3 (transform.position.x, transform.position.y, 0), transform.rotation);
 			
 			// This pickup sets the player's weapon to bazoca 4.
 			controlador.bazoca=4;

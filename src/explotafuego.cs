@@ -21,7 +21,7 @@ public class explotafuego : MonoBehaviour {
 	void OnCollisionEnter(Collision collision)
 	{
 
-		explota = Instantiate (explosion, new Vector3(transform.position.x, transform.position.y,0), transform.rotation) as GameObject;
+		explota = Instantiate (explosion, new Vector3(transform.position.x, transform.position.y,0), transform.rotation);
 			
 			
 		Destroy (gameObject);

@@ -23,7 +23,7 @@ public class fuego : MonoBehaviour {
 		if ((collision.gameObject).name == "run") {
 			
 			
-			explota = Instantiate (explosion, new Vector3 (transform.position.x, transform.position.y, 0), transform.rotation) as GameObject;
+			explota = Instantiate (explosion, new Vector3 (transform.position.x, transform.position.y, 0), transform.rotation);
 			
 			controlador.bazoca=0;
 			Destroy (gameObject);

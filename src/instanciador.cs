@@ -27,7 +27,7 @@ public class instanciador : MonoBehaviour {
 		// the player crosses x = 11.
 		if(controlador.PositionX > 10 && instancia == 0)
 		{
-			penemigo1 = Instantiate (enemigo1, new Vector3 (controlador.PositionX + 10, controlador.PositionY, -9.14f), transform.rotation) as GameObject;
+			penemigo1 = Instantiate (enemigo1, new Vector3 (controlador.PositionX + 10, controlador.PositionY, -9.14f), transform.rotation);
 			instancia = 1;
 			barravida.enemigo = true;
 			// modelo 1 goes with enemigo1 and modelo 2 with enemigo2, for the health bar display.
@@ -35,28 +35,28 @@ public class instanciador : MonoBehaviour {
 		}
 		if(controlador.PositionX > 20 && instancia == 1)
 		{
-			penemigo2 = Instantiate (enemigo2, new Vector3 (controlador.PositionX + 10, controlador.PositionY, -9.14f), transform.rotation) as GameObject;
+			penemigo2 = Instantiate (enemigo2, new Vector3 (controlador.PositionX + 10, controlador.PositionY, -9.14f), transform.rotation);
 			instancia = 2;
 			barravida.enemigo = true;
 			barravida.modelo = 2;
 		}
 		if(controlador.PositionX > 30 && instancia == 2)
 		{
-			penemigo2 = Instantiate (enemigo1, new Vector3 (controlador.PositionX + 10, controlador.PositionY, -9.14f), transform.rotation) as GameObject;
+			penemigo2 = Instantiate (enemigo1, new Vector3 (controlador.PositionX + 10, controlador.PositionY, -9.14f), transform.rotation);
 			instancia = 3;
 			barravida.enemigo = true;
 			barravida.modelo = 1;
 		}
 		if(controlador.PositionX > 40 && instancia == 3)
 		{
-			penemigo2 = Instantiate (enemigo2, new Vector3 (controlador.PositionX + 10, controlador.PositionY, -9.14f), transform.rotation) as GameObject;
+			penemigo2 = Instantiate (enemigo2, new Vector3 (controlador.PositionX + 10, controlador.PositionY, -9.14f), transform.rotation);
 			instancia = 4;
 			barravida.enemigo = true;
 			barravida.modelo = 2;
 		}
 		if(controlador.PositionX > 50 && instancia == 4)
 		{
-			penemigo2 = Instantiate (enemigo2, new Vector3 (controlador.PositionX + 10, controlador.PositionY, -9.14f), transform.rotation) as GameObject;
+			penemigo2 = Instantiate (enemigo2, new Vector3 (controlador.PositionX + 10, controlador.PositionY, -9.14f), transform.rotation);
 			instancia = 5;
 			barravida.enemigo = true;
 			barravida.modelo = 2;
@@ -65,14 +65,14 @@ public class instanciador : MonoBehaviour {
 		// spawned by this script, and the boss takes over at x = 160.
 		if(controlador.PositionX > 100 && instancia == 5)
 		{
-			penemigo2 = Instantiate (enemigo1, new Vector3 (controlador.PositionX + 10, controlador.PositionY, -9.14f), transform.rotation) as GameObject;
+			penemigo2 = Instantiate (enemigo1, new Vector3 (controlador.PositionX + 10, controlador.PositionY, -9.14f), transform.rotation);
 			instancia = 6;
 			barravida.enemigo = true;
 			barravida.modelo = 1;
 		}
 		if(controlador.PositionX > 130 && instancia == 6)
 		{
-			penemigo2 = Instantiate (enemigo1, new Vector3 (controlador.PositionX + 10, controlador.PositionY, -9.14f), transform.rotation) as GameObject;
+			penemigo2 = Instantiate (enemigo1, new Vector3 (controlador.PositionX + 10, controlador.PositionY, -9.14f), transform.rotation);
 			instancia = 7;
 			barravida.enemigo = true;
 			barravida.modelo = 1;
@@ -80,14 +80,14 @@ public class instanciador : MonoBehaviour {
 		}
 		if(controlador.PositionX > 140 && instancia == 7)
 		{
-			penemigo2 = Instantiate (enemigo2, new Vector3 (controlador.PositionX + 10, controlador.PositionY, -9.14f), transform.rotation) as GameObject;
+			penemigo2 = Instantiate (enemigo2, new Vector3 (controlador.PositionX + 10, controlador.PositionY, -9.14f), transform.rotation);
 			instancia = 8;
 			barravida.enemigo = true;
 			barravida.modelo = 2;
 		}
 		if(controlador.PositionX > 150 && instancia == 8)
 		{
-			penemigo2 = Instantiate (enemigo2, new Vector3 (controlador.PositionX + 10, controlador.PositionY, -9.14f), transform.rotation) as GameObject;
+			penemigo2 = Instantiate (enemigo2, new Vector3 (controlador.PositionX + 10, controlador.PositionY, -9.14f), transform.rotation);
 			instancia = 9;
 			barravida.enemigo = true;
 			barravida.modelo = 2;

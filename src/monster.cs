@@ -196,7 +196,7 @@ public class monster : MonoBehaviour {
 
                             // The projectile is placed at a fixed z of -9.14, matching the depth
                             // of the spawned enemies.
-                            pspoder = Instantiate(spoder, new Vector3(transform.position.x - 1, transform.position.y + 2, -9.14f), spoder.transform.rotation) as GameObject;
+                            pspoder = Instantiate(spoder, new Vector3(transform.position.x - 1, transform.position.y + 2, -9.14f), spoder.transform.rotation);
                             // A force of -500 along x is applied once and sends the projectile
                             // toward lower x, where the boss approaches the player from.
                             pspoder.GetComponent<Rigidbody>().AddForce(new Vector3(-500, 0, 0));
@@ -206,7 +206,7 @@ public class monster : MonoBehaviour {
                             anim.CrossFade("2HitCombo2");
                             // The hitbox takes the rotation of the sespada prefab and is destroyed
                             // by the sound timer after about one second.
-                            pspatada = Instantiate(spatada, new Vector3(transform.position.x + 2, transform.position.y, 0), sespada.transform.rotation) as GameObject;
+                            pspatada = Instantiate(spatada, new Vector3(transform.position.x + 2, transform.position.y, 0), sespada.transform.rotation);
                             ataque = true;
                             bpspatada = true;
                         }
@@ -214,7 +214,7 @@ public class monster : MonoBehaviour {
                         {
                             anim.CrossFade("2HitCombo3");
 
-                            pspatada = Instantiate(spatada, new Vector3(transform.position.x + 2, transform.position.y, 0), sespada.transform.rotation) as GameObject;
+                            pspatada = Instantiate(spatada, new Vector3(transform.position.x + 2, transform.position.y, 0), sespada.transform.rotation);
                             ataque = true;
                             bpspatada = true;
                         }
@@ -326,7 +326,7 @@ public class monster : MonoBehaviour {
             golpeado = true;
             vida = vida - 5;
             barravida.vida2 = barravida.vida2 + 5;
-            pSangreMucha = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y + 2, -9.14f), Sangrepokita.transform.rotation) as GameObject;
+            pSangreMucha = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y + 2, -9.14f), Sangrepokita.transform.rotation);
 
         }
 

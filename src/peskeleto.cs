@@ -19,7 +19,7 @@ public class peskeleto : MonoBehaviour {
 		if ((collision.gameObject).name == "run") {
 			
 			
-			explota = Instantiate (explosion, new Vector3(transform.position.x, transform.position.y,0), transform.rotation) as GameObject;
+			explota = Instantiate (explosion, new Vector3(transform.position.x, transform.position.y,0), transform.rotation);
 			
 			
 			Destroy (gameObject);

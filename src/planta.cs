@@ -40,7 +40,7 @@ public class planta : MonoBehaviour {
 		// One melee hit or one hit from any listed projectile destroys the plant. Unlike the
 		// enemies, it has no health.
 		if ((collision.gameObject).name == "tag_rweapon") {
-			explota = Instantiate (explosion, new Vector3 (transform.position.x, transform.position.y, 0), transform.rotation) as GameObject;
+			explota = Instantiate (explosion, new Vector3 (transform.position.x, transform.position.y, 0), transform.rotation);
 			Destroy (gameObject);
 
 		}
@@ -49,28 +49,28 @@ public class planta : MonoBehaviour {
 			// Instantiate after Destroy still works, because the object is only removed at the end
 			// of the frame.
 			Destroy(gameObject);
-			explota = Instantiate (explosion, new Vector3 (transform.position.x, transform.position.y, 0), transform.rotation) as GameObject;
+			explota = Instantiate (explosion, new Vector3 (transform.position.x, transform.position.y, 0), transform.rotation);
 
 
 		}
 		if ((collision.gameObject).name == "extrella(Clone)")
 		{
 			Destroy(gameObject);
-			explota = Instantiate (explosion, new Vector3 (transform.position.x, transform.position.y, 0), transform.rotation) as GameObject;
+			explota = Instantiate (explosion, new Vector3 (transform.position.x, transform.position.y, 0), transform.rotation);
 
 
 		}
 		if ((collision.gameObject).name == "FireBeamMobile(Clone)")
 		{
 			Destroy(gameObject);
-			explota = Instantiate (explosion, new Vector3 (transform.position.x, transform.position.y, 0), transform.rotation) as GameObject;
+			explota = Instantiate (explosion, new Vector3 (transform.position.x, transform.position.y, 0), transform.rotation);
 
 
 		}
 		if ((collision.gameObject).name == "PhotonShotMobile(Clone)")
 		{
 			Destroy(gameObject);
-			explota = Instantiate (explosion, new Vector3 (transform.position.x, transform.position.y, 0), transform.rotation) as GameObject;
+			explota = Instantiate (explosion, new Vector3 (transform.position.x, transform.position.y, 0), transform.rotation);
 
 
 		}

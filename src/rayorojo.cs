@@ -21,7 +21,7 @@ public class rayorojo : MonoBehaviour {
 		if ((collision.gameObject).name == "run") {
 			
 			
-			explota = Instantiate (explosion, new Vector3(transform.position.x, transform.position.y,0), transform.rotation) as GameObject;
+			explota = Instantiate (explosion, new Vector3(transform.position.x, transform.position.y,0), transform.rotation);
 			
 			controlador.bazoca=1;
 			Destroy (gameObject);
